@@ -1,0 +1,12 @@
+using UnityEngine;
+
+[System.Serializable]
+public class ClickToDestroy : MonoBehaviour {
+public ClickToDestroy(){}
+ public virtual void  OnMouseDown (){
+// Removes the tapped object itself.
+Destroy(this.gameObject);
+}
+ public virtual void  Main (){
+}
+}
