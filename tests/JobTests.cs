@@ -26,6 +26,13 @@ public class JobTests {
 		Engine.keys.Remove(key);
 	}
 
+	static void ScoreOneThenEnd() {
+		Engine.Frame();
+		Play.Click(Cells()[0]);
+		Play.Click("blok");
+		Engine.Frame();
+	}
+
 	[Theory]
 	[InlineData("Fast", 0.2f)]
 	[InlineData("Normal", 0.3f)]
@@ -124,10 +131,7 @@ public class JobTests {
 	public void J6_TheBestIsShownAtTheStartAndStoredWhenBeaten() {
 		Begin("Special");
 		Assert.Equal("0", Play.Text("HScore"));
-		Engine.Frame();
-		Play.Click(Cells()[0]);
-		Play.Click("blok");
-		Engine.Frame();
+		ScoreOneThenEnd();
 		Assert.Equal(1, PlayerPrefs.GetInt("HighScoreS"));
 	}
 
@@ -137,10 +141,7 @@ public class JobTests {
 		PlayerPrefs.SetInt("HighScoreN", 5);
 		Begin("Normal");
 		Assert.Equal("5", Play.Text("HScore"));
-		Engine.Frame();
-		Play.Click(Cells()[0]);
-		Play.Click("blok");
-		Engine.Frame();
+		ScoreOneThenEnd();
 		Assert.Equal(5, PlayerPrefs.GetInt("HighScoreN"));
 		Assert.Equal(7, PlayerPrefs.GetInt("HighScoreF"));
 	}
