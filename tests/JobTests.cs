@@ -20,12 +20,6 @@ public class JobTests {
 		return Enumerable.Range(11, 34).Select(n => "" + n).Where(n => Play.Named(n).Length > 0).ToArray();
 	}
 
-	static void Hold(KeyCode key) {
-		Engine.keys.Add(key);
-		Engine.Frame();
-		Engine.keys.Remove(key);
-	}
-
 	static void ScoreOneThenEnd() {
 		Engine.Frame();
 		Play.Click(Cells()[0]);
@@ -167,7 +161,7 @@ public class JobTests {
 	[Fact]
 	public void J8_EscapeGoesBackToTheMenu() {
 		Begin("Normal");
-		Hold(KeyCode.Escape);
+		Play.Hold(KeyCode.Escape);
 		Assert.Equal("main", Application.loadedLevelName);
 	}
 
@@ -175,7 +169,7 @@ public class JobTests {
 	public void J9_WSavesAScreenshotAtFourTimesTheScreen() {
 		Begin("Normal");
 		File.Delete("Screenshot.png");
-		Hold(KeyCode.W);
+		Play.Hold(KeyCode.W);
 		byte[] png = File.ReadAllBytes("Screenshot.png");
 		Assert.Equal(new byte[] { 137, 80, 78, 71 }, png.Take(4));
 		Assert.Equal(Engine.width * 4, png[18] * 256 + png[19]);

@@ -67,6 +67,13 @@ public static class Play {
 		return line;
 	}
 
+	// Holds the key for one frame.
+	public static void Hold(KeyCode key) {
+		Engine.keys.Add(key);
+		Engine.Frame();
+		Engine.keys.Remove(key);
+	}
+
 	public static string Text(string name) {
 		return ((TextMesh)GameObject.Find(name).GetComponent(typeof(TextMesh))).text;
 	}
@@ -82,11 +89,8 @@ public static class Play {
 				Console.WriteLine("nothing named " + arg);
 				continue;
 			}
-			if (words[0] == "key" && Enum.TryParse(arg, out KeyCode key)) {
-				Engine.keys.Add(key);
-				Engine.Frame();
-				Engine.keys.Remove(key);
-			}
+			if (words[0] == "key" && Enum.TryParse(arg, out KeyCode key))
+				Hold(key);
 			if (words[0] == "wait")
 				Engine.Run(double.Parse(arg, CultureInfo.InvariantCulture));
 			Console.WriteLine(Status());
