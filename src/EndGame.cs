@@ -12,9 +12,8 @@ public GameObject mainm;
 if (endg)
 {
 	// Pushing blok far back along z hides it once the round ends.
-	int hid = -100;
 	Vector3 blokpos = blok.transform.position;
-	blokpos.z = hid;
+	blokpos.z = -100;
 	blok.transform.position = blokpos;
 }
 }

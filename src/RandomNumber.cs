@@ -52,7 +52,7 @@ while (onArea < onMax && !(((EndGame)(this.gameObject.GetComponent(typeof(EndGam
 		{
 			case 1:
 				gamePos.z = 0;
-				clone = ((clone = (GameObject)Instantiate(box1, gamePos, box1.transform.rotation)) as GameObject);
+				clone = (GameObject)Instantiate(box1, gamePos, box1.transform.rotation);
 				clone.name = boxName;
 				(((TapSettings)(clone.GetComponent(typeof(TapSettings))))).eksilt = true;
 				// min is 1 here, so each new cell adds one to onArea; 16 cells means the grid is
@@ -62,10 +62,10 @@ while (onArea < onMax && !(((EndGame)(this.gameObject.GetComponent(typeof(EndGam
 				break;
 			case 2:
 				gamePos.z = -1;
-				clone = ((clone = (GameObject)Instantiate(box2, gamePos, box2.transform.rotation)) as GameObject);
+				clone = (GameObject)Instantiate(box2, gamePos, box2.transform.rotation);
 				clone.name = boxName;
 				gamePos.z = 0;
-				clone1 = ((clone1 = (GameObject)Instantiate(box1, gamePos, box1.transform.rotation)) as GameObject);
+				clone1 = (GameObject)Instantiate(box1, gamePos, box1.transform.rotation);
 				clone1.name = boxName;
 				(((TapSettings)(clone1.GetComponent(typeof(TapSettings))))).eksilt = true;
 				onArea = onArea + min;
@@ -73,13 +73,13 @@ while (onArea < onMax && !(((EndGame)(this.gameObject.GetComponent(typeof(EndGam
 				break;
 			case 3:
 				gamePos.z = -2;
-				clone = ((clone = (GameObject)Instantiate(box3, gamePos, box3.transform.rotation)) as GameObject);
+				clone = (GameObject)Instantiate(box3, gamePos, box3.transform.rotation);
 				clone.name = boxName;
 				gamePos.z = -1;
-				clone2 = ((clone2 = (GameObject)Instantiate(box2, gamePos, box2.transform.rotation)) as GameObject);
+				clone2 = (GameObject)Instantiate(box2, gamePos, box2.transform.rotation);
 				clone2.name = boxName;
 				gamePos.z = 0;
-				clone1 = ((clone1 = (GameObject)Instantiate(box1, gamePos, box1.transform.rotation)) as GameObject);
+				clone1 = (GameObject)Instantiate(box1, gamePos, box1.transform.rotation);
 				clone1.name = boxName;
 				(((TapSettings)(clone1.GetComponent(typeof(TapSettings))))).eksilt = true;
 				onArea = onArea + min;
