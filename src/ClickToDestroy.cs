@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class ClickToDestroy : MonoBehaviour {
-public ClickToDestroy(){}
  public virtual void  OnMouseDown (){
 // Removes the tapped object itself.
 Destroy(this.gameObject);

@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class EscapeToMenu : MonoBehaviour {
-public EscapeToMenu(){}
  public virtual void  Start (){
 }
  public virtual void  Update (){

@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class FastModeButton : MonoBehaviour {
-public FastModeButton(){}
  public virtual void  Awake (){
 // Clears any stored mode on menu load, so a value is set only by a button press.
 if (PlayerPrefs.HasKey("GameMode"))

@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class NormalModeButton : MonoBehaviour {
-public NormalModeButton(){}
  public virtual void  Awake (){
 if (PlayerPrefs.HasKey("GameMode"))
 	PlayerPrefs.SetFloat("GameMode",0);

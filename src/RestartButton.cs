@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class RestartButton : MonoBehaviour {
-public RestartButton(){}
  public virtual void  Start (){
 }
  public virtual void  OnMouseDown (){

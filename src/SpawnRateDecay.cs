@@ -3,7 +3,6 @@ using System.Collections;
 
 [System.Serializable]
 public class SpawnRateDecay : MonoBehaviour {
-public SpawnRateDecay(){}
  public virtual void  Start (){
 StartCoroutine("Yavasla");
 }

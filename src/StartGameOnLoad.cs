@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class StartGameOnLoad : MonoBehaviour {
-public StartGameOnLoad(){}
  public virtual void  Start (){
 // Jumps straight to the game scene as soon as this object starts.
 Application.LoadLevel("1");

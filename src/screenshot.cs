@@ -2,7 +2,6 @@ using UnityEngine;
 
 [System.Serializable]
 public class screenshot : MonoBehaviour {
-public screenshot(){}
  public virtual void  Start (){
 }
  public virtual void  Update (){
