@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 // The levels as examples/Play builds them, driven as a player does: taps, held keys, frames.
-public class JobTests {
+public class GameTests {
 	static RandomNumber Begin(string button) {
 		Play.Levels();
 		Application.LoadLevel("main");
@@ -31,7 +31,7 @@ public class JobTests {
 	[InlineData("Fast", 0.2f)]
 	[InlineData("Normal", 0.3f)]
 	[InlineData("Special", 0.4f)]
-	public void J1_MenuClearsTheModeAndAButtonStoresItsOwn(string button, float mode) {
+	public void MenuClearsTheModeAndAButtonStoresItsOwn(string button, float mode) {
 		PlayerPrefs.SetFloat("GameMode", 0.4f);
 		Play.Levels();
 		Application.LoadLevel("main");
@@ -42,7 +42,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J2_CellsSpawnOneAWaitApartUntilTheFullGridEndsTheRound() {
+	public void CellsSpawnOneAWaitApartUntilTheFullGridEndsTheRound() {
 		RandomNumber spawner = Begin("Fast");
 		Engine.Frame();
 		Assert.Single(Cells());
@@ -66,14 +66,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J3_EveryFiveSecondsTheWaitDrops() {
+	public void EveryFiveSecondsTheWaitDrops() {
 		RandomNumber spawner = Begin("Special");
 		Engine.Run(5.1);
 		Assert.Equal(0.35f, spawner.bekle, 4);
 	}
 
 	[Fact]
-	public void J3_AtOrBelowFiveHundredthsTheWaitDropsAThousandthMore() {
+	public void AtOrBelowFiveHundredthsTheWaitDropsAThousandthMore() {
 		RandomNumber spawner = Begin("Special");
 		Engine.Frame();
 		spawner.bekle = 0.05f;
@@ -82,7 +82,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_ATapScoresAndRemovesTheNearestLayerAndTheLastFreesTheCell() {
+	public void ATapScoresAndRemovesTheNearestLayerAndTheLastFreesTheCell() {
 		RandomNumber spawner = Begin("Special");
 		string cell;
 		while ((cell = Cells().FirstOrDefault(c => Play.Named(c).Length > 1)) == null)
@@ -101,7 +101,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J4_OnceTheRoundHasEndedATapNeitherScoresNorRemoves() {
+	public void OnceTheRoundHasEndedATapNeitherScoresNorRemoves() {
 		Begin("Normal");
 		Engine.Frame();
 		Play.Click("blok");
@@ -113,7 +113,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J5_TappingTheBackgroundEndsTheRoundAndHidesIt() {
+	public void TappingTheBackgroundEndsTheRoundAndHidesIt() {
 		Begin("Normal");
 		Play.Click("blok");
 		Assert.True(Over());
@@ -122,7 +122,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_TheBestIsShownAtTheStartAndStoredWhenBeaten() {
+	public void TheBestIsShownAtTheStartAndStoredWhenBeaten() {
 		Begin("Special");
 		Assert.Equal("0", Play.Text("HScore"));
 		ScoreOneThenEnd();
@@ -130,7 +130,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_EachModeKeepsItsOwnBestAndALowerScoreLeavesIt() {
+	public void EachModeKeepsItsOwnBestAndALowerScoreLeavesIt() {
 		PlayerPrefs.SetInt("HighScoreF", 7);
 		PlayerPrefs.SetInt("HighScoreN", 5);
 		Begin("Normal");
@@ -141,7 +141,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J6_AnotherModeShowsNoBest() {
+	public void AnotherModeShowsNoBest() {
 		Play.Levels();
 		PlayerPrefs.SetFloat("GameMode", 0.5f);
 		Application.LoadLevel("1");
@@ -149,7 +149,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J7_RestartPlaysTheSameModeAgain() {
+	public void RestartPlaysTheSameModeAgain() {
 		Begin("Fast");
 		Play.Click("Restart");
 		Assert.Equal("re", Application.loadedLevelName);
@@ -159,14 +159,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J8_EscapeGoesBackToTheMenu() {
+	public void EscapeGoesBackToTheMenu() {
 		Begin("Normal");
 		Play.Hold(KeyCode.Escape);
 		Assert.Equal("main", Application.loadedLevelName);
 	}
 
 	[Fact]
-	public void J9_WSavesAScreenshotAtFourTimesTheScreen() {
+	public void WSavesAScreenshotAtFourTimesTheScreen() {
 		Begin("Normal");
 		File.Delete("Screenshot.png");
 		Play.Hold(KeyCode.W);
@@ -176,7 +176,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_ATapRemovesTheTitle() {
+	public void ATapRemovesTheTitle() {
 		Play.Levels();
 		Application.LoadLevel("main");
 		Play.Click("Title");
